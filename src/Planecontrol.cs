@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.SocialPlatforms;
+using UnityStandardAssets.Vehicles.Aeroplane;
 
 /// <summary>
 /// Plane state is driven by flags set from mouse, touch and joystick input each frame, then applied
@@ -62,6 +63,7 @@ public class PlaneControl : MonoBehaviour
 	
 
 	private float turn = 360;
+	private bool isSpeedx;
 
 	void Awake()
 	{
@@ -99,9 +101,11 @@ public class PlaneControl : MonoBehaviour
 			isLeftTurn = false;
 		}
 
-		// This starts a new coroutine every frame, so after four seconds speed is reset each
-		// frame, overriding the dive gain below.
-		StartCoroutine ("speedx");
+		// One speedx runs at a time, so speed is set back every four seconds.
+		if (!isSpeedx) {
+			isSpeedx = true;
+			StartCoroutine ("speedx");
+		}
 
 		if (Input.GetMouseButton (0)) 
 		{
@@ -370,5 +374,6 @@ public class PlaneControl : MonoBehaviour
 	{
 		yield return new WaitForSeconds (4f);
 		speed = paused.instance.speedp+60;
+		isSpeedx = false;
 	}
 }
