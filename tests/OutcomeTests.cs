@@ -47,4 +47,58 @@ public class OutcomeTests
 		Assert.True(Plane.GetComponent<Rigidbody>().isKinematic);
 		Assert.True(Obj("success").activeSelf);
 	}
+
+	[Fact]
+	public void ObstaclesExplodeAndOnlyThePlaneCounts()
+	{
+		string log = Play(4, "tilt 0 -1", "wait 3.5");
+		Assert.Contains("enter in cubeMover", log);
+		Assert.False(Obj("exp").activeSelf);
+		log = Play(4, "tap btnFly", "tilt 1 0", "wait 2", "tilt 0 0", "wait 2.1");
+		Assert.True(Obj("exp").activeSelf);
+		Assert.False(Obj("gameOver").activeSelf);
+		Host.Run("wait 0.7");
+		Assert.True(Obj("gameOver").activeSelf);
+		Host.Run("wait 1");
+		Assert.Null(Obj("exp"));
+		Play(4, "tap btnFly", "tilt -1 0", "wait 2", "tilt 0 0", "wait 2.1");
+		GameObject explosion = Obj("exp1");
+		Assert.True(explosion.activeSelf);
+		Host.Run("wait 6.8");
+		Assert.True(explosion.activeSelf);
+		Host.Run("wait 0.3");
+		Assert.False(explosion.activeSelf || Obj("gameOver").activeSelf);
+		explosion.GetComponent<ParticleSystem>().duration = 1;
+		explosion.SetActive(true);
+		Host.Run("wait 1.6");
+		Assert.False(explosion.activeSelf);
+		Assert.Same(explosion, Obj("exp1"));
+	}
+
+	[Fact]
+	public void CheckpointsCountOnceEachThenSucceed()
+	{
+		Play(5, "tap btnFly", "wait 2");
+		GameObject[] gates = { Obj("checkpoint1"), Obj("checkpoint2"), Obj("checkpoint3") };
+		Assert.Equal(new[] { true, false, false }, gates.Select(g => g.activeSelf));
+		Host.Run("wait 1.5");
+		Assert.Equal(1, CheckpointController.currentcheckpoint);
+		Assert.False(gates[0].GetComponent<BoxCollider>().enabled);
+		Assert.Equal(new[] { false, true, false }, gates.Select(g => g.activeSelf));
+		Assert.False(Obj("success").activeSelf);
+		Host.Run("wait 5");
+		Assert.Equal(3, CheckpointController.currentcheckpoint);
+		Assert.True(Obj("success").activeSelf);
+		Assert.Equal(2, Plane.GetComponent<check>().totalcount);
+	}
+
+	[Fact]
+	public void ShipPointWinsTheLevel()
+	{
+		string log = Play(4, "tap btnFly", "tilt 1 0", "wait 4", "tilt 0 0", "wait 3");
+		Assert.False(Obj("success").activeSelf);
+		Host.Run("wait 1");
+		Assert.True(Obj("success").activeSelf);
+		Assert.False(GlobalScripts.Levelsuccesflag);
+	}
 }
