@@ -10,24 +10,26 @@ using Xunit;
 /// <summary>The main menu and the selection screens, loaded and played through the start's commands.</summary>
 public class MenuTests
 {
+	/// <summary>What the game has logged since the last Reset.</summary>
+	internal static StringWriter Log;
+
 	/// <summary>Lets go of what the stand-in keeps between tests, and captures the log.</summary>
-	internal static StringWriter Reset()
+	internal static void Reset()
 	{
 		Time.timeScale = 1;
 		Input.held = false;
 		Input.acceleration = Vector3.zero;
 		Application.platform = RuntimePlatform.LinuxPlayer;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		return log;
+		Log = new StringWriter();
+		Console.SetOut(Log);
 	}
 
 	internal static string Play(int level, params string[] commands)
 	{
-		StringWriter log = Reset();
+		Reset();
 		Host.Start(level);
 		foreach (string command in commands) Host.Run(command);
-		return log.ToString();
+		return Log.ToString();
 	}
 
 	/// <summary>Active or not.</summary>
@@ -81,12 +83,12 @@ public class MenuTests
 	{
 		Assert.DoesNotContain("showAd exit-unit", Play(0, "key escape"));
 		Assert.Contains("showAd exit-unit", Play(0, "platform android", "key escape"));
-		StringWriter log = Reset();
+		Reset();
 		Application.platform = RuntimePlatform.Android;
 		Host.Start(1);
 		Host.Run("key escape");
-		Assert.Contains("Java com.unity.exitdialog.MainActivity.CreateExitDialog", log.ToString());
-		Assert.Contains("Java com.unity.exitdialog.MainActivity.ShowExitDialog", log.ToString());
+		Assert.Contains("Java com.unity.exitdialog.MainActivity.CreateExitDialog", Log.ToString());
+		Assert.Contains("Java com.unity.exitdialog.MainActivity.ShowExitDialog", Log.ToString());
 	}
 
 	[Fact]

@@ -29,9 +29,8 @@ public class OutcomeTests
 	[Fact]
 	public void LandingCountsOnlyAfterThePlatformMark()
 	{
-		PlaneControl control = null;
-		string log = Play(4, "wait 0.1");
-		control = Plane.GetComponent<PlaneControl>();
+		Play(4, "wait 0.1");
+		PlaneControl control = Plane.GetComponent<PlaneControl>();
 		Plane.SendMessage("OnTriggerEnter", Obj("polySurface57").GetComponent<Collider>());
 		Host.Run("wait 2.5");
 		Assert.False(Obj("success").activeSelf);
@@ -40,12 +39,15 @@ public class OutcomeTests
 		Assert.Equal("green", Obj("polySurface1").GetComponent<Renderer>().material.mainTexture.name);
 		Assert.True(control.isAchive);
 		Assert.False(Obj("success").activeSelf);
-		log = Play(4, "tap btnFly", "wait 8");
+		string log = Play(4, "tap btnFly", "wait 8");
 		Assert.Contains("Plane in PlateForm", log);
 		Assert.False(Plane.GetComponent<Rigidbody>().isKinematic);
+		Assert.DoesNotContain("Task Complete", log);
 		Host.Run("wait 2");
 		Assert.True(Plane.GetComponent<Rigidbody>().isKinematic);
 		Assert.True(Obj("success").activeSelf);
+		Assert.Contains("Task Complete", Log.ToString());
+		Assert.Equal(1, EndAds(Log.ToString()));
 	}
 
 	[Fact]
@@ -95,7 +97,7 @@ public class OutcomeTests
 	[Fact]
 	public void ShipPointWinsTheLevel()
 	{
-		string log = Play(4, "tap btnFly", "tilt 1 0", "wait 4", "tilt 0 0", "wait 3");
+		Play(4, "tap btnFly", "tilt 1 0", "wait 4", "tilt 0 0", "wait 3");
 		Assert.False(Obj("success").activeSelf);
 		Host.Run("wait 1");
 		Assert.True(Obj("success").activeSelf);

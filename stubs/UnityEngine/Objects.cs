@@ -12,11 +12,7 @@ namespace UnityEngine
 		internal virtual bool gone { get { return destroyed; } }
 
 		/// <summary>A GameObject leaves the level at the end of the frame.</summary>
-		public static void Destroy(Object obj)
-		{
-			if (obj is GameObject) Engine.doomed.Add((GameObject)obj);
-			else obj.destroyed = true;
-		}
+		public static void Destroy(Object obj) { Engine.doomed.Add((GameObject)obj); }
 
 		/// <summary>As in Unity, a destroyed object equals null.</summary>
 		public static bool operator ==(Object a, Object b)
