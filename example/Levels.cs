@@ -14,7 +14,7 @@ public static class Levels
 		if (level == 0) MainMenu();
 		else if (level == 1) Selection<VehicleSelection>("plane");
 		else if (level == 3) Selection<AirportSelection>("airport");
-		else if (level >= 4) Flight(level == 5);
+		else if (level == 4 || level == 5) Flight(level == 5);
 		else Cam("Camera", "MainCamera");
 	}
 
