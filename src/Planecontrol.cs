@@ -264,9 +264,12 @@ public class PlaneControl : MonoBehaviour
 
 			if(speed>0)
 			{
-				// Speed drops 4.5 per frame, so it may end slightly below zero and braking
-				// continues to move the plane backward.
+				// Speed drops 4.5 per frame and stops at zero.
 				speed = speed -4.5f;
+				if(speed<0)
+				{
+					speed = 0;
+				}
 			}
 		}
 		if (isTurn) 
@@ -292,13 +295,13 @@ public class PlaneControl : MonoBehaviour
 		if (isUp) 
 		{
 			transform.rotation =  Quaternion.Euler(new Vector3(stright, turn, 0));
-			// Pitch changes 0.09 degrees per frame, so climb rate depends on frame rate.
-			stright -= 0.09f;
+			// Pitch changes 5.4 degrees per second (0.09 a frame at 60 fps).
+			stright -= 5.4f * Time.deltaTime;
 		}
 
 		if (isDown) {
 			transform.rotation =  Quaternion.Euler(new Vector3(stright, turn, 0));
-			stright += 0.09f;
+			stright += 5.4f * Time.deltaTime;
 		}
 
 		if (isStright)
