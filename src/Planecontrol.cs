@@ -59,7 +59,7 @@ public class PlaneControl : MonoBehaviour
 	public GameObject btnBreak;
     private float l;
 	private float r;
-	private float stright;
+	private float pitch;
 	
 
 	private float turn = 360;
@@ -294,28 +294,28 @@ public class PlaneControl : MonoBehaviour
 
 		if (isUp) 
 		{
-			transform.rotation =  Quaternion.Euler(new Vector3(stright, turn, 0));
+			transform.rotation =  Quaternion.Euler(new Vector3(pitch, turn, 0));
 			// Pitch changes 5.4 degrees per second (0.09 a frame at 60 fps).
-			stright -= 5.4f * Time.deltaTime;
+			pitch -= 5.4f * Time.deltaTime;
 		}
 
 		if (isDown) {
-			transform.rotation =  Quaternion.Euler(new Vector3(stright, turn, 0));
-			stright += 5.4f * Time.deltaTime;
+			transform.rotation =  Quaternion.Euler(new Vector3(pitch, turn, 0));
+			pitch += 5.4f * Time.deltaTime;
 		}
 
 		if (isStright)
 		{
-			transform.rotation =  Quaternion.Euler(new Vector3(stright, turn, 0));
+			transform.rotation =  Quaternion.Euler(new Vector3(pitch, turn, 0));
 
-			// Levelling steps of 0.05 rarely land exactly on 0, so stright can oscillate around
+			// Levelling steps of 0.05 rarely land exactly on 0, so pitch can oscillate around
 			// level.
-			if (stright > 0) 
+			if (pitch > 0) 
 			{
-				stright -= 0.05f;
+				pitch -= 0.05f;
 			} 
-			else if (stright < 0) {
-				stright += 0.05f;
+			else if (pitch < 0) {
+				pitch += 0.05f;
 			} else {
 
 			}
